@@ -1,8 +1,9 @@
 using System;
 using System.Data;
+using System.Threading.Tasks;
 using Xunit;
 
-// Dal.Functions 的连接和命令是静态字段，测试逐个运行
+// 测试共用一个数据库文件，逐个运行
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
@@ -35,7 +36,8 @@ namespace Tests
         [Fact]
         public void Detailshow_returns_the_item_by_id()
         {
-            Assert.Equal(name, Assert.Single(Detail(Add(name)))["News_Name"]);
+            int id = Add(name);
+            Parallel.For(0, 400, n => Assert.Equal(name, Assert.Single(Detail(id))["News_Name"]));//同时查询互不干扰
         }
 
         [Fact]

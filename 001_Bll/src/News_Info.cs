@@ -6,7 +6,7 @@ namespace Bll
 {
     public class News_Info
     {
-        static string sql;
+        string sql;
 
 	public DataSet show()
 	{

@@ -5,17 +5,17 @@ namespace Dal
 {
 public class Functions
 {
-    private static OleDbConnection conn;//数据库连接变量
-    private static OleDbCommand cmd;//数据库命令变量
-    private static OleDbDataAdapter apter;//适配器
-    private static DataSet  ds;//数据集
+    private OleDbConnection conn;//数据库连接变量
+    private OleDbCommand cmd;//数据库命令变量
+    private OleDbDataAdapter apter;//适配器
+    private DataSet  ds;//数据集
 
     /// <summary>
     /// 这个方法是完成数据库连接字符串组合
     /// 这个方法是内部的
     /// </summary>
     /// <returns></returns>
-    private static OleDbConnection dbconn()
+    private OleDbConnection dbconn()
     {
         string abspath = AppDomain.CurrentDomain.BaseDirectory + "\\App_Data\\mydata.accdb";
         conn = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source='" + abspath + "'");
@@ -30,12 +30,18 @@ public class Functions
     {
         conn=dbconn();//拿到连接
         conn.Open();//数据库打开
-        cmd=new OleDbCommand(sql,conn);//创建命令
-        apter=new OleDbDataAdapter(cmd);//创建适配器
-        ds=new DataSet();//创建数据集
-        apter.Fill(ds);//填充数据集
-        cmd.Dispose();//销毁cmd
-        conn.Close();//关闭数据库
+        try
+        {
+            cmd=new OleDbCommand(sql,conn);//创建命令
+            apter=new OleDbDataAdapter(cmd);//创建适配器
+            ds=new DataSet();//创建数据集
+            apter.Fill(ds);//填充数据集
+            cmd.Dispose();//销毁cmd
+        }
+        finally
+        {
+            conn.Close();//关闭数据库
+        }
         return ds;
     }
 
@@ -48,11 +54,17 @@ public class Functions
     {
         conn = dbconn();//拿到连接  
         conn.Open();//数据库打开
-        cmd = new OleDbCommand(sql, conn);
-        int ht = Convert.ToInt32(cmd.ExecuteScalar());//不用总担心类型的转换错误，一定要确定库里面的数据类型，要在代码中做出考虑
-        cmd.Dispose();//销毁cmd
-        conn.Close();//关闭数据库
-        return ht;
+        try
+        {
+            cmd = new OleDbCommand(sql, conn);
+            int ht = Convert.ToInt32(cmd.ExecuteScalar());//不用总担心类型的转换错误，一定要确定库里面的数据类型，要在代码中做出考虑
+            cmd.Dispose();//销毁cmd
+            return ht;
+        }
+        finally
+        {
+            conn.Close();//关闭数据库
+        }
     }
 
     /// <summary>
@@ -75,6 +87,7 @@ public class Functions
         }
         catch //捕获异常
         {
+            conn?.Close();//关闭数据库
             return -1;
         }
     }
